@@ -1,0 +1,12 @@
+namespace ShortestRoute.My
+{
+    using Microsoft.VisualBasic;
+    using Microsoft.VisualBasic.CompilerServices;
+
+    internal class MyApplication : Microsoft.VisualBasic.ApplicationServices.ApplicationBase
+    {
+        public MyApplication()
+        {
+        }
+    }
+}

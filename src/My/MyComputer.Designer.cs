@@ -1,0 +1,12 @@
+namespace ShortestRoute.My
+{
+    using Microsoft.VisualBasic;
+    using Microsoft.VisualBasic.CompilerServices;
+
+    internal class MyComputer : Microsoft.VisualBasic.Devices.Computer
+    {
+        public MyComputer()
+        {
+        }
+    }
+}
