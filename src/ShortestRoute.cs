@@ -155,7 +155,7 @@ namespace ShortestRoute
             long lastNode = checked(cnt - 1L);
             int[] cost = new int[checked((int)(cnt - 1L) + 1)];
             bool[] completed = new bool[checked((int)(cnt - 1L) + 1)];
-            int[] nodeDist = new int[checked((int)(cnt - 1L) + 1)];
+            long[] nodeDist = new long[checked((int)(cnt - 1L) + 1)];
             string[] nodeFrom = new string[checked((int)(cnt - 1L) + 1)];
             for (long node = 0L; node <= lastNode; node = checked(node + 1L))
             {
@@ -194,15 +194,12 @@ namespace ShortestRoute
                                         {
                                             cost[checked((int)to)] = 1;
                                             nodeFrom[checked((int)to)] = nodeTable[checked((int)from)];
-                                            // The sum is checked, so a path longer than
-                                            // int.MaxValue throws OverflowException out of this
-                                            // method, because this part has no catch.
-                                            nodeDist[checked((int)to)] = checked((int)(nodeDist[checked((int)from)] + Dist[checked((int)arc)]));
+                                            nodeDist[checked((int)to)] = checked(nodeDist[checked((int)from)] + Dist[checked((int)arc)]);
                                         }
                                         else if (checked(nodeDist[checked((int)to)] > nodeDist[checked((int)from)] + Dist[checked((int)arc)]))
                                         {
                                             nodeFrom[checked((int)to)] = nodeTable[checked((int)from)];
-                                            nodeDist[checked((int)to)] = checked((int)(nodeDist[checked((int)from)] + Dist[checked((int)arc)]));
+                                            nodeDist[checked((int)to)] = checked(nodeDist[checked((int)from)] + Dist[checked((int)arc)]);
                                         }
                                     }
                                 }
@@ -219,12 +216,12 @@ namespace ShortestRoute
                                         {
                                             cost[checked((int)to)] = 1;
                                             nodeFrom[checked((int)to)] = nodeTable[checked((int)from)];
-                                            nodeDist[checked((int)to)] = checked((int)(nodeDist[checked((int)from)] + Dist[checked((int)arc)]));
+                                            nodeDist[checked((int)to)] = checked(nodeDist[checked((int)from)] + Dist[checked((int)arc)]);
                                         }
                                         else if (checked(nodeDist[checked((int)to)] > nodeDist[checked((int)from)] + Dist[checked((int)arc)]))
                                         {
                                             nodeFrom[checked((int)to)] = nodeTable[checked((int)from)];
-                                            nodeDist[checked((int)to)] = checked((int)(nodeDist[checked((int)from)] + Dist[checked((int)arc)]));
+                                            nodeDist[checked((int)to)] = checked(nodeDist[checked((int)from)] + Dist[checked((int)arc)]);
                                         }
                                     }
                                 }

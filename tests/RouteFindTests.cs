@@ -78,5 +78,18 @@ namespace ShortestRoute.Tests
             Assert.Equal(0L, tDist);
         }
 
+        [Fact]
+        public void TotalDistancePastIntMaxValueDoesNotOverflow()
+        {
+            string[] links = { "A B 2000000000", "B C 2000000000" };
+            string[] route = Find(links, 2, false, "A", "C", out long rCnt, out long tDist);
+            Assert.Equal(new[] { "A", "B", "C" }, route);
+            Assert.Equal(3L, rCnt);
+            Assert.Equal(4000000000L, tDist);
+
+            route = Find(links, 2, true, "C", "A", out rCnt, out tDist);
+            Assert.Equal(new[] { "C", "B", "A" }, route);
+            Assert.Equal(4000000000L, tDist);
+        }
     }
 }
