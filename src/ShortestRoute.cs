@@ -44,11 +44,11 @@ namespace ShortestRoute
                     }
                 }
             }
-            catch (Exception exception1)
+            catch (Exception ex)
             {
                 // The error is recorded and then cleared at once, so the caller only sees RCnt of
                 // 0.
-                ProjectData.SetProjectError(exception1);
+                ProjectData.SetProjectError(ex);
                 ProjectData.ClearProjectError();
                 return;
             }
