@@ -54,40 +54,40 @@ namespace ShortestRoute
             }
             // Start must appear as a link origin, or also as a link end when Way is true, or no
             // route can leave it.
-            bool flag = false;
+            bool found = false;
             for (long arc = 0L; arc <= lastArc; arc = checked(arc + 1L))
             {
                 if (Operators.CompareString(Fnode[checked((int)arc)], Start, false) == 0)
                 {
-                    flag = true;
+                    found = true;
                     break;
                 }
                 if (Way && (Operators.CompareString(Tnode[checked((int)arc)], Start, false) == 0))
                 {
-                    flag = true;
+                    found = true;
                     break;
                 }
             }
-            if (!flag)
+            if (!found)
             {
                 return;
             }
             // Goal must be reachable as a link end, or also as an origin when Way is true.
-            flag = false;
+            found = false;
             for (long arc = 0L; arc <= lastArc; arc = checked(arc + 1L))
             {
                 if (Operators.CompareString(Tnode[checked((int)arc)], Goal, false) == 0)
                 {
-                    flag = true;
+                    found = true;
                     break;
                 }
                 if (Way && (Operators.CompareString(Fnode[checked((int)arc)], Goal, false) == 0))
                 {
-                    flag = true;
+                    found = true;
                     break;
                 }
             }
-            if (!flag)
+            if (!found)
             {
                 return;
             }
@@ -105,19 +105,19 @@ namespace ShortestRoute
             string[] nodeTable = null;
             for (long arc = 0L; arc <= lastArc; arc = checked(arc + 1L))
             {
-                flag = false;
+                found = false;
                 if (cnt > 0L)
                 {
                     for (long node = 0L; node <= checked(cnt - 1L); node = checked(node + 1L))
                     {
                         if (0 == Operators.CompareString(Fnode[checked((int)arc)], nodeTable[checked((int)node)], false))
                         {
-                            flag = true;
+                            found = true;
                             break;
                         }
                     }
                 }
-                if (!flag)
+                if (!found)
                 {
                     cnt = checked(cnt + 1L);
                     // Grows the table by one slot per new name and keeps the existing entries, so
@@ -129,19 +129,19 @@ namespace ShortestRoute
             }
             for (long arc = 0L; arc <= lastArc; arc = checked(arc + 1L))
             {
-                flag = false;
+                found = false;
                 if (cnt > 0L)
                 {
                     for (long node = 0L; node <= checked(cnt - 1L); node = checked(node + 1L))
                     {
                         if (0 == Operators.CompareString(Tnode[checked((int)arc)], nodeTable[checked((int)node)], false))
                         {
-                            flag = true;
+                            found = true;
                             break;
                         }
                     }
                 }
-                if (!flag)
+                if (!found)
                 {
                     cnt = checked(cnt + 1L);
                     nodeTable = (string[])
