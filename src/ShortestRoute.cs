@@ -149,17 +149,17 @@ namespace ShortestRoute
                     nodeTable[checked((int)(cnt - 1L))] = Tnode[checked((int)arc)];
                 }
             }
-            // cost marks node state: 0 not yet reached, 1 reached with a tentative distance, 2
+            // nodeState marks each node: 0 not yet reached, 1 reached with a tentative distance, 2
             // settled. nodeDist holds the best distance so far and nodeFrom the predecessor's
             // name.
             long lastNode = checked(cnt - 1L);
-            int[] cost = new int[checked((int)(cnt - 1L) + 1)];
+            int[] nodeState = new int[checked((int)(cnt - 1L) + 1)];
             bool[] completed = new bool[checked((int)(cnt - 1L) + 1)];
             long[] nodeDist = new long[checked((int)(cnt - 1L) + 1)];
             string[] nodeFrom = new string[checked((int)(cnt - 1L) + 1)];
             for (long node = 0L; node <= lastNode; node = checked(node + 1L))
             {
-                cost[checked((int)node)] = 0;
+                nodeState[checked((int)node)] = 0;
                 completed[checked((int)node)] = false;
                 nodeDist[checked((int)node)] = 0;
                 nodeFrom[checked((int)node)] = "";
@@ -169,7 +169,7 @@ namespace ShortestRoute
                 if (0 == Operators.CompareString(nodeTable[checked((int)node)], Start, false))
                 {
                     // Start is the only node settled at first, with distance 0.
-                    cost[checked((int)node)] = 2;
+                    nodeState[checked((int)node)] = 2;
                     break;
                 }
             }
@@ -180,19 +180,19 @@ namespace ShortestRoute
                 // each settled node is expanded only once.
                 for (long from = 0L; from <= lastNode; from = checked(from + 1L))
                 {
-                    if ((!completed[checked((int)from)]) && (cost[checked((int)from)] == 2))
+                    if ((!completed[checked((int)from)]) && (nodeState[checked((int)from)] == 2))
                     {
                         for (long to = 0L; to <= lastNode; to = checked(to + 1L))
                         {
-                            if (cost[checked((int)to)] < 2)
+                            if (nodeState[checked((int)to)] < 2)
                             {
                                 for (long arc = 0L; arc <= lastArc; arc = checked(arc + 1L))
                                 {
                                     if ((0 == Operators.CompareString(Fnode[checked((int)arc)], nodeTable[checked((int)from)], false)) && (0 == Operators.CompareString(Tnode[checked((int)arc)], nodeTable[checked((int)to)], false)))
                                     {
-                                        if (cost[checked((int)to)] == 0)
+                                        if (nodeState[checked((int)to)] == 0)
                                         {
-                                            cost[checked((int)to)] = 1;
+                                            nodeState[checked((int)to)] = 1;
                                             nodeFrom[checked((int)to)] = nodeTable[checked((int)from)];
                                             nodeDist[checked((int)to)] = checked(nodeDist[checked((int)from)] + Dist[checked((int)arc)]);
                                         }
@@ -206,15 +206,15 @@ namespace ShortestRoute
                             }
                             // With Way true, a link is also walked from Tnode to Fnode at the same
                             // distance.
-                            if (Way && (cost[checked((int)to)] < 2))
+                            if (Way && (nodeState[checked((int)to)] < 2))
                             {
                                 for (long arc = 0L; arc <= lastArc; arc = checked(arc + 1L))
                                 {
                                     if ((0 == Operators.CompareString(Tnode[checked((int)arc)], nodeTable[checked((int)from)], false)) && (0 == Operators.CompareString(Fnode[checked((int)arc)], nodeTable[checked((int)to)], false)))
                                     {
-                                        if (cost[checked((int)to)] == 0)
+                                        if (nodeState[checked((int)to)] == 0)
                                         {
-                                            cost[checked((int)to)] = 1;
+                                            nodeState[checked((int)to)] = 1;
                                             nodeFrom[checked((int)to)] = nodeTable[checked((int)from)];
                                             nodeDist[checked((int)to)] = checked(nodeDist[checked((int)from)] + Dist[checked((int)arc)]);
                                         }
@@ -236,7 +236,7 @@ namespace ShortestRoute
                 long minDist = -1L;
                 for (long node = 0L; node <= lastNode; node = checked(node + 1L))
                 {
-                    if (cost[checked((int)node)] == 1)
+                    if (nodeState[checked((int)node)] == 1)
                     {
                         if (minDist == -1L)
                         {
@@ -265,7 +265,7 @@ namespace ShortestRoute
                     break;
                 }
                 // Settles the picked node, so the next pass expands it.
-                cost[checked((int)current)] = 2;
+                nodeState[checked((int)current)] = 2;
             }
             long routeCount = 0L;
             string[] reverse = null;
