@@ -232,7 +232,7 @@ namespace ShortestRoute
                 }
                 // Picks the reached node with the smallest tentative distance. On ties the lower
                 // table index wins, because the comparison is strict.
-                string text = "";
+                string currentName = "";
                 long minDist = -1L;
                 for (long node = 0L; node <= lastNode; node = checked(node + 1L))
                 {
@@ -240,13 +240,13 @@ namespace ShortestRoute
                     {
                         if (minDist == -1L)
                         {
-                            text = nodeTable[checked((int)node)];
+                            currentName = nodeTable[checked((int)node)];
                             minDist = nodeDist[checked((int)node)];
                             current = node;
                         }
                         else if (minDist > nodeDist[checked((int)node)])
                         {
-                            text = nodeTable[checked((int)node)];
+                            currentName = nodeTable[checked((int)node)];
                             minDist = nodeDist[checked((int)node)];
                             current = node;
                         }
@@ -254,13 +254,13 @@ namespace ShortestRoute
                 }
                 // No reached node is left, so Goal cannot be reached from Start; the method
                 // returns with no route.
-                if (0 == Operators.CompareString(text, "", false))
+                if (0 == Operators.CompareString(currentName, "", false))
                 {
                     return;
                 }
                 // Goal is final once it is the minimum pick. Because distances are non-negative,
                 // no later path can be shorter.
-                if (0 == Operators.CompareString(text, Goal, false))
+                if (0 == Operators.CompareString(currentName, Goal, false))
                 {
                     break;
                 }
